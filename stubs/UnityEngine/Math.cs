@@ -73,8 +73,10 @@ namespace UnityEngine
 			foreach (GameObject g in GameObject.all)
 			{
 				Collider c = g.GetComponent(typeof(Collider)) as Collider;
+				if (c == null || !g.activeInHierarchy)
+					continue;
 				float enter = Enter(ray, g.transform);
-				if (c != null && g.activeInHierarchy && enter <= distance)
+				if (enter <= distance)
 				{
 					distance = enter;
 					hit.collider = c;
