@@ -17,15 +17,13 @@ public class BotonEngancharDesenganchar : MonoBehaviour
 
 	public void Update()
 	{
-		bool b = true;
-	
 		if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
 		{
 			foreach(Touch t in Input.touches) 
 			{
 				if(guiTexture.HitTest( t.position ) && t.phase == TouchPhase.Began)
 				{
-					if(engancheAcopladoScript.enganchado == b)
+					if(engancheAcopladoScript.enganchado)
 					{
 						truckScript.AttachedTrailer = false;
 						engancheAcopladoScript.Desenganchar();
@@ -42,10 +40,8 @@ public class BotonEngancharDesenganchar : MonoBehaviour
 		}
 		else
 		{
-			var g = 0;
-
-			if(Input.GetMouseButtonDown(g) && guiTexture.HitTest(Input.mousePosition))
-				if(engancheAcopladoScript.enganchado == b)
+			if(Input.GetMouseButtonDown(0) && guiTexture.HitTest(Input.mousePosition))
+				if(engancheAcopladoScript.enganchado)
 				{
 					truckScript.AttachedTrailer = false;
 					engancheAcopladoScript.Desenganchar();
