@@ -12,9 +12,8 @@ public class BtCamPan : MonoBehaviour
 
 	public void Update()
 	{
-		int w = 1;
 		Color temp = guiTexture.color;
-		temp.a = w;
+		temp.a = 1;
 		guiTexture.color = temp;
 	
 		if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
@@ -25,11 +24,9 @@ public class BtCamPan : MonoBehaviour
 				{
 					Debug.Log("Apreté el botón " + direction);
 
-					int o = 75;
-					float ol = (float)o/100;
-					Color tempo = guiTexture.color;
-					tempo.a = ol;
-					guiTexture.color = tempo;
+					Color pressedColor = guiTexture.color;
+					pressedColor.a = 0.75f;
+					guiTexture.color = pressedColor;
 					camScript.switchTo(direction);
 				}
 			}
@@ -38,11 +35,9 @@ public class BtCamPan : MonoBehaviour
 		{
 			if (Input.GetMouseButtonDown (0) && guiTexture.HitTest (Input.mousePosition))
 			{
-				int e = 75;
-				float el = (float)e/100;
-				Color tempe = guiTexture.color;
-				tempe.a = el;
-				guiTexture.color = tempe;
+				Color pressedColor = guiTexture.color;
+				pressedColor.a = 0.75f;
+				guiTexture.color = pressedColor;
 				camScript.switchTo(direction);
 			}
 		}

@@ -15,18 +15,15 @@ public class ClosePause : MonoBehaviour
 
 	public void Update()
 	{
-		int w = 1;
 		Color temp = guiTexture.color;
-		temp.a = w;
+		temp.a = 1;
 		guiTexture.color = temp;
 		
 		if (Input.GetMouseButton (0) && guiTexture.HitTest (Input.mousePosition) && clicked == false)
 		{
-			int f = 100;
-			float fl = (float)f/1000;
-			Color tempi = guiTexture.color;
-			tempi.a = fl;
-			guiTexture.color = tempi;
+			Color pressedColor = guiTexture.color;
+			pressedColor.a = 0.1f;
+			guiTexture.color = pressedColor;
 			UnpauseGame();
 		}
 		
@@ -37,11 +34,9 @@ public class ClosePause : MonoBehaviour
 				if (clicked == false)
 				{
 					clicked = true;
-					int e = 100;
-					float el = (float)e/1000;
-					Color tempe = guiTexture.color;
-					tempe.a = el;
-					guiTexture.color = tempe;
+					Color pressedColor = guiTexture.color;
+					pressedColor.a = 0.1f;
+					guiTexture.color = pressedColor;
 					UnpauseGame();
 				}
 			}
