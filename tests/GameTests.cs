@@ -7,12 +7,12 @@ using Xunit;
 // The world is static: one test at a time, each on a fresh scene.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class GameTests
 {
 	readonly StringWriter output = new StringWriter();
 	readonly WheelCollider driven;
 
-	public JobTests()
+	public GameTests()
 	{
 		Console.SetOut(output);
 		Game.Build();
